@@ -3,6 +3,7 @@
 /// showing the progress during method execution.
 /// </summary>
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using SDKTYPELIBLib;
 using ZenbeFen.SDKModule;
@@ -299,6 +300,25 @@ namespace ZenbeFen.SDKModule.MethodGUI
         public void ExecuteValue(enumSDKAccessType enAccessType, string strMenu, string strParam, object objValue)
         {
             WriteValue(enAccessType, strMenu, strParam, objValue);
+        }
+
+        /// <summary>
+        /// Parses the host's init string "value=text;value=text" into the items of the
+        /// enumerated edit: keys are the values, items the texts, the order list the keys in order.
+        /// </summary>
+        public void ParseInitString(string strInitString, out Hashtable htItems, ref ArrayList alItemsOrder)
+        {
+            htItems = new Hashtable();
+            foreach (string strEntry in strInitString.Split(';'))
+            {
+                int iPos = strEntry.IndexOf('=');
+                if (iPos >= 0)
+                {
+                    string strKey = strEntry.Substring(0, iPos).Trim();
+                    htItems[strKey] = strEntry.Substring(iPos + 1).Trim();
+                    alItemsOrder.Add(strKey);
+                }
+            }
         }
 
         /// <summary>
