@@ -309,9 +309,9 @@ namespace ZenbeFen.SDKModule.MethodGUI
                         break;
 
                     case (int)METHODGUI.GUI_METHOD_ACCESS_TYPE:
-                        // 0 selects Online and any other value Offline. The result applies to the
+                        // 1 selects Online and any other value Offline. The result applies to the
                         // edit observers created afterwards and to the value written in okDialog.
-                        if (Convert.ToByte(oValue) == 0)
+                        if (Convert.ToByte(oValue) == _ciMethodAccessType_Online)
                         {
                             m_enCurrentAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_Online;
                         }
@@ -701,7 +701,12 @@ namespace ZenbeFen.SDKModule.MethodGUI
             // The name must match the manifest resource name exactly. An unknown name returns a
             // null stream and the image load fails.
             System.IO.Stream s = a.GetManifestResourceStream(strEmbeddedResource);
+            Image imgOld = pictureBox.Image;
             pictureBox.Image = Image.FromStream(s);
+            if (imgOld != null)
+            {
+                imgOld.Dispose();
+            }
         }
 
         private void buttonMethod_Click(object sender, System.EventArgs e)
@@ -808,16 +813,19 @@ namespace ZenbeFen.SDKModule.MethodGUI
                             oValue = System.Double.NegativeInfinity;
 						}
 					}
-                    // If conversion to the last value's type fails, the value is sent unconverted
-                    // as a string.
+                    // If conversion to the last value's type fails, no edit value is sent.
                     try
                     {
                         oValue = System.Convert.ChangeType(oValue, m_objLastUpdate.GetType());
                     }
                     catch
                     {
+                        oValue = null;
                     }
-                    _BO.ExecuteValue(m_enCurrentAccessType, _cstrMethodGUI_MainMenu, m_strCurrentEditVariable, oValue);
+                    if (oValue != null)
+                    {
+                        _BO.ExecuteValue(m_enCurrentAccessType, _cstrMethodGUI_MainMenu, m_strCurrentEditVariable, oValue);
+                    }
 				} // if (oValue != null)
 			} // if (textEdit.Visible == true)
 			if (this.listBoxChoices.Visible == true)

@@ -163,6 +163,8 @@ namespace ZenbeFen.SDKModule.MethodGUI
             _MethodGUI.Release();
 
             _MethodGUI = null;
+            // Stopped before the job manager goes, so no later tick queues a job on it.
+            m_TimerShowGUI.Enabled = false;
             _JobManager = null;
 
             base.OnRelease();

@@ -79,7 +79,7 @@ namespace MethodGUI.Tests
         [Fact]
         public void AnswerWithAnEditedValue() => Ui.Run(() =>
         {
-            Put("METHOD_ACCESSMODE_ENUM", 1);
+            Put("METHOD_ACCESSMODE_ENUM", 0);
             Put("__DDC_ADDONS.0.GAIN", (ushort)5);
             Host.SetDescription("__DDC_ADDONS.0.GAIN", "Gain");
             Put("EDITFIELD_VARNAME", "__DDC_ADDONS.0.GAIN");
