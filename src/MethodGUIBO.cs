@@ -110,11 +110,11 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 "GUISwitchStatus",
                 new CWSingleObserver
                 (
-                    enumSDKAccessType.SDKACCESS_PUT,
+                    enumSDKAccessType.enumSDKAccessType_Online,
                     "__DDC_ADDONS.0.__DDC__METHODGUI_METHODSTATUS_ENUM",
                     this,
                     (int)OBSERVERS.STATUS,
-                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.ATTR_VALUE }
+                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
                 )
             );
             this.ComponentManager.AddComponent
@@ -122,11 +122,11 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 "GUISwitchVisibleItems",
                 new CWSingleObserver
                 (
-                    enumSDKAccessType.SDKACCESS_PUT,
+                    enumSDKAccessType.enumSDKAccessType_Online,
                     "__DDC_ADDONS.0.__DDC__METHODGUI_VISIBLEDIALOGELEMENTS",
                     this,
                     (int)OBSERVERS.VISIBLE_ITEMS,
-                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.ATTR_VALUE }
+                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
                 )
             );
             this.ComponentManager.AddComponent
@@ -134,11 +134,11 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 "GUITimerInterval",
                 new CWSingleObserver
                 (
-                    enumSDKAccessType.SDKACCESS_PUT,
+                    enumSDKAccessType.enumSDKAccessType_Online,
                     "__DDC_ADDONS.0.__DDC__METHODGUI_GUITIMERINTERVAL",
                     this,
                     (int)OBSERVERS.TIMER_INTERVAL,
-                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.ATTR_VALUE }
+                    new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
                 )
             );
        
@@ -341,7 +341,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
                     // Open current, a running update asking for Close leaves both the field and
                     // the host at Open. Open to NoMethodRunning is written as 1.
                     _CurrentGUIStatus = newStatus;
-                    ExecuteValue(enumSDKAccessType.SDKACCESS_PUT,
+                    ExecuteValue(enumSDKAccessType.enumSDKAccessType_Online,
                                  "__DDC_ADDONS.0.__DDC__METHODGUI_MENU",
                                  "__DDC_ADDONS.0.__DDC__METHODGUI_GUISTATUS_ENUM",
                                  (int)newStatus);
@@ -367,7 +367,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
         private void OnTimer(object source, System.Timers.ElapsedEventArgs e)
         {
             // The value 0 is not read by the TIMER case.
-            _JobManager.QueueJob(new SDKUpdateJob((int)OBSERVERS.TIMER, enumSDKStdAttributeObserver.ATTR_VALUE, 0, 0, "UpdateJob", _JobExecuter));
+            _JobManager.QueueJob(new SDKUpdateJob((int)OBSERVERS.TIMER, enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value, 0, 0, "UpdateJob", _JobExecuter));
         }
 
         #endregion

@@ -10,14 +10,12 @@ namespace SDKTYPELIBLib
     {
         enumSDKAccessType_Online,
         enumSDKAccessType_Offline,
-        SDKACCESS_PUT = enumSDKAccessType_Online,
     }
 
     public enum enumSDKStdAttributeObserver
     {
         enumSDKStdAttributeObserver_Value,
         enumSDKStdAttributeObserver_Type,
-        ATTR_VALUE = enumSDKStdAttributeObserver_Value,
     }
 
     public interface ISDKManager
