@@ -111,7 +111,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 new CWSingleObserver
                 (
                     enumSDKAccessType.enumSDKAccessType_Online,
-                    "__DDC_ADDONS.0.__DDC__METHODGUI_METHODSTATUS_ENUM",
+                    MethodGUI._cstrMethodGUI_MethodStatus_Enum,
                     this,
                     (int)OBSERVERS.STATUS,
                     new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
@@ -123,7 +123,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 new CWSingleObserver
                 (
                     enumSDKAccessType.enumSDKAccessType_Online,
-                    "__DDC_ADDONS.0.__DDC__METHODGUI_VISIBLEDIALOGELEMENTS",
+                    MethodGUI._cstrMethodGUI_VisibleDialogElements,
                     this,
                     (int)OBSERVERS.VISIBLE_ITEMS,
                     new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
@@ -135,7 +135,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
                 new CWSingleObserver
                 (
                     enumSDKAccessType.enumSDKAccessType_Online,
-                    "__DDC_ADDONS.0.__DDC__METHODGUI_GUITIMERINTERVAL",
+                    MethodGUI._cstrMethodGUI_GUITimerInterval,
                     this,
                     (int)OBSERVERS.TIMER_INTERVAL,
                     new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.enumSDKStdAttributeObserver_Value }
@@ -342,8 +342,8 @@ namespace ZenbeFen.SDKModule.MethodGUI
                     // the host at Open. Open to NoMethodRunning is written as 1.
                     _CurrentGUIStatus = newStatus;
                     ExecuteValue(enumSDKAccessType.enumSDKAccessType_Online,
-                                 "__DDC_ADDONS.0.__DDC__METHODGUI_MENU",
-                                 "__DDC_ADDONS.0.__DDC__METHODGUI_GUISTATUS_ENUM",
+                                 MethodGUI._cstrMethodGUI_MainMenu,
+                                 MethodGUI._cstrMethodGUI_GUIStatus,
                                  (int)newStatus);
                 }
             }
