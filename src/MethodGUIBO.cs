@@ -229,7 +229,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
                             break;
 
                         case (int)OBSERVERS.STATUS:
-                            switch ((int)Convert.ToInt32(oUpdateJob.UpdateValue))
+                            switch (Convert.ToInt32(oUpdateJob.UpdateValue))
                             {
                                 case (int)METHOD_STATUS.INACTIVE:
                                     break;
@@ -334,8 +334,8 @@ namespace ZenbeFen.SDKModule.MethodGUI
             {
                 // the current status MethodRunningOpen was set already in the observer update for
                 // the scenario, the method was already shipped,
-                if (!(((int)_CurrentGUIStatus == (int)METHOD_GUI_STATUS.MethodRunningOpen) &&
-                      ((int)newStatus == (int)METHOD_GUI_STATUS.MethodRunningClose)))
+                if (!((_CurrentGUIStatus == METHOD_GUI_STATUS.MethodRunningOpen) &&
+                      (newStatus == METHOD_GUI_STATUS.MethodRunningClose)))
                 {
                     // The host is written only on a real change. Open to Close is skipped: with
                     // Open current, a running update asking for Close leaves both the field and
