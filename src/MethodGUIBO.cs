@@ -14,7 +14,7 @@ using System.Timers;
 namespace ZenbeFen.SDKModule.MethodGUI
 {
     /// <summary>
-    /// Interaction Object implementeint IXPObserverCallback to observe SDK variable changes
+    /// Interaction Object implementing IXPObserverCallback to observe SDK variable changes
     /// </summary>
     public class MethodGUIBO : CWBaseSDKControl, IXPObserverCallback
     {
@@ -103,7 +103,7 @@ namespace ZenbeFen.SDKModule.MethodGUI
             _MethodGUI = new MethodGUI();
             _MethodGUI.Initialize(this.ComponentManager, this.SDKManager, this);
 
-            //Add observer as "AddonData" to the comnponent manager.
+            //Add observer as "AddonData" to the component manager.
             //Add also adds an observer to start observing.
             this.ComponentManager.AddComponent
             (
